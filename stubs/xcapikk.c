@@ -19,12 +19,12 @@ static const char *errors[] = {
 
 /* Property tables: lines by properties, with a host and a card copy. */
 enum { T_BOARD, T_CTGEN, T_CTBEH, T_CTSPLIT, T_CIGEN, T_CIBEH, T_RIGEN, T_RIBLOCK, T_RIBEH,
-       T_RTGEN, T_RTBEH, T_OBS, T_COUNT };
+       T_RTGEN, T_RTBEH, T_OBS, T_DECODER, T_COUNT };
 #define LINES 256
 #define PROPS 62
 static const uint32_t dims[T_COUNT][2] = {
   { 1, 13 }, { 1, 6 }, { LINES, 9 }, { 10, 7 }, { 1, 19 }, { LINES, 17 }, { 1, 23 },
-  { LINES, 14 }, { LINES, 10 }, { 1, 6 }, { LINES, 7 }, { 1, 57 }
+  { LINES, 14 }, { LINES, 10 }, { 1, 6 }, { LINES, 7 }, { 1, 57 }, { 10, 9 }
 };
 #define BIT(t) (1u << (t))
 #define ALL_LINES UINT32_MAX
@@ -33,11 +33,17 @@ static const uint32_t dims[T_COUNT][2] = {
 #define RI (BIT(T_RIGEN) | BIT(T_RIBLOCK) | BIT(T_RIBEH))
 #define RT (BIT(T_RTGEN) | BIT(T_RTBEH))
 enum { HOST, CARD };
+/* Configuration space: value, mask, and the value and mask the session opened with (all 0). */
+enum { CONF_VALUE, CONF_MASK, CONF_VALUE_DEFAULT, CONF_MASK_DEFAULT };
+#define DATAMEM 65536
+#define DIRECTREGS 4096
 
 typedef struct session {
   struct session *next;
   uint32_t handle, baud;
   uint32_t table[2][T_COUNT][LINES][PROPS];
+  uint32_t conf[4][64];
+  uint8_t datamem[DATAMEM], direct[DIRECTREGS];
 } session;
 
 static session *sessions;
@@ -160,10 +166,136 @@ uint32_t BestXClose(uint32_t h)
 uint32_t BestXPing(uint32_t h) { SESSION(h); return 0; }
 uint32_t BestXRS232BaudRateSet(uint32_t h, uint32_t rate) { SESSION(h); s->baud = rate; return 0; }
 
-/* Board */
+/* Settings: BestX<name>DefaultSet, Set, Get, Prog and Read over one table of one line. */
+#define SETTINGS(name, t) \
+  uint32_t BestX##name##DefaultSet(uint32_t h) { return tdefault(h, BIT(t), ALL_LINES); } \
+  uint32_t BestX##name##Set(uint32_t h, uint32_t p, uint32_t v) { return tset(h, t, 0, p, v); } \
+  uint32_t BestX##name##Get(uint32_t h, uint32_t p, uint32_t *v) { return tget(h, t, 0, p, v); } \
+  uint32_t BestX##name##Prog(uint32_t h) { return tcopy(h, BIT(t), HOST); } \
+  uint32_t BestX##name##Read(uint32_t h) { return tcopy(h, BIT(t), CARD); }
 
-uint32_t BestXBoardDefaultSet(uint32_t h) { return tdefault(h, BIT(T_BOARD), ALL_LINES); }
-uint32_t BestXBoardSet(uint32_t h, uint32_t p, uint32_t v) { return tset(h, T_BOARD, 0, p, v); }
-uint32_t BestXBoardGet(uint32_t h, uint32_t p, uint32_t *v) { return tget(h, T_BOARD, 0, p, v); }
-uint32_t BestXBoardProg(uint32_t h) { return tcopy(h, BIT(T_BOARD), HOST); }
-uint32_t BestXBoardRead(uint32_t h) { return tcopy(h, BIT(T_BOARD), CARD); }
+/* A 256-line memory: BestX<name>MemInit, DefaultSet, Get, Set, Prog and Read. */
+#define MEMORY(name, t) \
+  uint32_t BestX##name##MemInit(uint32_t h) { return tdefault(h, BIT(t), ALL_LINES); } \
+  uint32_t BestX##name##DefaultSet(uint32_t h, uint32_t offset) { return tdefault(h, BIT(t), offset); } \
+  uint32_t BestX##name##Get(uint32_t h, uint32_t offset, uint32_t p, uint32_t *v) { return tget(h, t, offset, p, v); } \
+  uint32_t BestX##name##Set(uint32_t h, uint32_t offset, uint32_t p, uint32_t v) { return tset(h, t, offset, p, v); } \
+  uint32_t BestX##name##Prog(uint32_t h) { return tcopy(h, BIT(t), HOST); } \
+  uint32_t BestX##name##Read(uint32_t h, uint32_t option) { (void)option; return tcopy(h, BIT(t), CARD); }
+
+/* An exerciser area: BestX<name>Prog and Read over all its tables. */
+#define AREA(name, mask) \
+  uint32_t BestX##name##Prog(uint32_t h) { return tcopy(h, mask, HOST); } \
+  uint32_t BestX##name##Read(uint32_t h) { return tcopy(h, mask, CARD); }
+
+SETTINGS(Board, T_BOARD)
+
+/* Exerciser settings */
+
+SETTINGS(CTGen, T_CTGEN)
+MEMORY(CTBeh, T_CTBEH)
+uint32_t BestXCTSplitCondDefaultSet(uint32_t h, uint32_t dec) { return tdefault(h, BIT(T_CTSPLIT), dec); }
+uint32_t BestXCTSplitCondSet(uint32_t h, uint32_t dec, uint32_t p, uint32_t v) { return tset(h, T_CTSPLIT, dec, p, v); }
+uint32_t BestXCTSplitCondGet(uint32_t h, uint32_t dec, uint32_t p, uint32_t *v) { return tget(h, T_CTSPLIT, dec, p, v); }
+uint32_t BestXCTSplitCondProg(uint32_t h) { return tcopy(h, BIT(T_CTSPLIT), HOST); }
+uint32_t BestXCTSplitCondRead(uint32_t h) { return tcopy(h, BIT(T_CTSPLIT), CARD); }
+AREA(CT, CT)
+
+SETTINGS(CIGen, T_CIGEN)
+MEMORY(CIBeh, T_CIBEH)
+AREA(CI, CI)
+
+SETTINGS(RIGen, T_RIGEN)
+MEMORY(RIBlock, T_RIBLOCK)
+MEMORY(RIBeh, T_RIBEH)
+AREA(RI, RI)
+
+SETTINGS(RTGen, T_RTGEN)
+MEMORY(RTBeh, T_RTBEH)
+AREA(RT, RT)
+
+uint32_t BestXExerciserDefaultSet(uint32_t h) { return tdefault(h, CT | CI | RI | RT, ALL_LINES); }
+uint32_t BestXExerciserProg(uint32_t h) { return tcopy(h, CT | CI | RI | RT, HOST); }
+uint32_t BestXExerciserRead(uint32_t h, uint32_t option) { (void)option; return tcopy(h, CT | CI | RI | RT, CARD); }
+
+/* Target decoders */
+
+uint32_t BestXTDecoderDefaultSet(uint32_t h) { return tdefault(h, BIT(T_DECODER), ALL_LINES); }
+uint32_t BestXTDecoderSet(uint32_t h, uint32_t dec, uint32_t p, uint32_t v) { return tset(h, T_DECODER, dec, p, v); }
+uint32_t BestXTDecoderGet(uint32_t h, uint32_t dec, uint32_t p, uint32_t *v) { return tget(h, T_DECODER, dec, p, v); }
+
+uint32_t BestXTDecoderAllSet(uint32_t h, uint32_t dec, uint32_t location, uint32_t size, uint32_t prefetch,
+                             uint32_t baselo, uint32_t basehi, uint32_t resource, uint32_t resbase,
+                             uint32_t ressize, uint32_t compare)
+{
+  /* In the order of the decoder properties: SIZE, PREFETCH, LOCATION, BASEADDR, ... */
+  uint32_t v[] = { size, prefetch, location, baselo, basehi, resource, resbase, ressize, compare };
+  for (uint32_t p = 0; p < 9; p++) {
+    uint32_t e = tset(h, T_DECODER, dec, p, v[p]);
+    if (e)
+      return e;
+  }
+  return 0;
+}
+
+/* Configuration space: 64 registers at byte offsets 0 to 252. */
+
+static uint32_t confreg(uint32_t h, int which, uint32_t offset, uint32_t *val, int write)
+{
+  SESSION(h);
+  if (offset % 4 || offset / 4 >= 64)
+    return E_ADDRESS;
+  if (write)
+    s->conf[which][offset / 4] = *val;
+  else
+    *val = s->conf[which][offset / 4];
+  return 0;
+}
+
+uint32_t BestXConfRegSet(uint32_t h, uint32_t offset, uint32_t v) { return confreg(h, CONF_VALUE, offset, &v, 1); }
+uint32_t BestXConfRegGet(uint32_t h, uint32_t offset, uint32_t *v) { return confreg(h, CONF_VALUE, offset, v, 0); }
+uint32_t BestXConfRegMaskSet(uint32_t h, uint32_t offset, uint32_t v) { return confreg(h, CONF_MASK, offset, &v, 1); }
+uint32_t BestXConfRegMaskGet(uint32_t h, uint32_t offset, uint32_t *v) { return confreg(h, CONF_MASK, offset, v, 0); }
+uint32_t BestXConfRegDefaultGet(uint32_t h, uint32_t offset, uint32_t *v) { return confreg(h, CONF_VALUE_DEFAULT, offset, v, 0); }
+uint32_t BestXConfRegMaskDefaultGet(uint32_t h, uint32_t offset, uint32_t *v) { return confreg(h, CONF_MASK_DEFAULT, offset, v, 0); }
+
+/* Data memory */
+
+static uint32_t datamem(uint32_t h, uint32_t address, uint32_t n, uint8_t *data, int write)
+{
+  SESSION(h);
+  if ((uint64_t)address + n > DATAMEM)
+    return E_ADDRESS;
+  if (write)
+    memcpy(s->datamem + address, data, n);
+  else
+    memcpy(data, s->datamem + address, n);
+  return 0;
+}
+
+uint32_t BestXDataMemInit(uint32_t h) { SESSION(h); memset(s->datamem, 0, DATAMEM); return 0; }
+uint32_t BestXDataMemWrite(uint32_t h, uint32_t address, uint32_t n, uint8_t *data) { return datamem(h, address, n, data, 1); }
+uint32_t BestXDataMemRead(uint32_t h, uint32_t address, uint32_t n, uint8_t *data) { return datamem(h, address, n, data, 0); }
+
+/* Direct registers: a byte space, values stored little-endian. */
+
+static uint32_t directreg(uint32_t h, uint32_t address, uint32_t size, uint32_t *val, int write)
+{
+  SESSION(h);
+  if (size != 1 && size != 2 && size != 4)
+    return E_PARAM;
+  if ((uint64_t)address + size > DIRECTREGS)
+    return E_ADDRESS;
+  if (!write)
+    *val = 0;
+  for (uint32_t i = 0; i < size; i++) {
+    if (write)
+      s->direct[address + i] = (uint8_t)(*val >> (8 * i));
+    else
+      *val |= (uint32_t)s->direct[address + i] << (8 * i);
+  }
+  return 0;
+}
+
+uint32_t BestXDirectRegWrite(uint32_t h, uint32_t address, uint32_t size, uint32_t v) { return directreg(h, address, size, &v, 1); }
+uint32_t BestXDirectRegRead(uint32_t h, uint32_t address, uint32_t size, uint32_t *v) { return directreg(h, address, size, v, 0); }

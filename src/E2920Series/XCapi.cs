@@ -966,12 +966,13 @@ namespace Agilent.E2920Series
     {
       BX_TRY(BestXRTBehSetC(handle, offset, (UInt32)prop, val));
     }
-    /// <summary>
-    /// This target block has no wrapper for BestXRTBehRead, although the import exists.
-    /// </summary>
     static public void BestXRTBehProg(UInt32 handle)
     {
       BX_TRY(BestXRTBehProgC(handle));
+    }
+    static public void BestXRTBehRead(UInt32 handle, UInt32 option)
+    {
+      BX_TRY(BestXRTBehReadC(handle, option));
     }
     #endregion
 
