@@ -19,12 +19,12 @@ static const char *errors[] = {
 
 /* Property tables: lines by properties, with a host and a card copy. */
 enum { T_BOARD, T_CTGEN, T_CTBEH, T_CTSPLIT, T_CIGEN, T_CIBEH, T_RIGEN, T_RIBLOCK, T_RIBEH,
-       T_RTGEN, T_RTBEH, T_OBS, T_DECODER, T_COUNT };
+       T_RTGEN, T_RTBEH, T_OBS, T_DECODER, T_TRACE, T_STATUS, T_COUNT };
 #define LINES 256
 #define PROPS 62
 static const uint32_t dims[T_COUNT][2] = {
   { 1, 13 }, { 1, 6 }, { LINES, 9 }, { 10, 7 }, { 1, 19 }, { LINES, 17 }, { 1, 23 },
-  { LINES, 14 }, { LINES, 10 }, { 1, 6 }, { LINES, 7 }, { 1, 57 }, { 10, 9 }
+  { LINES, 14 }, { LINES, 10 }, { 1, 6 }, { LINES, 7 }, { 1, 57 }, { 10, 9 }, { 1, 16 }, { 1, 62 }
 };
 #define BIT(t) (1u << (t))
 #define ALL_LINES UINT32_MAX
@@ -37,10 +37,15 @@ enum { HOST, CARD };
 enum { CONF_VALUE, CONF_MASK, CONF_VALUE_DEFAULT, CONF_MASK_DEFAULT };
 #define DATAMEM 65536
 #define DIRECTREGS 4096
+#define TRACE_BYTES_PER_LINE 32
+#define TRACE_WORDS (4096 * TRACE_BYTES_PER_LINE / 4)
+#define TRC_RUNNING 27
 
 typedef struct session {
   struct session *next;
-  uint32_t handle, baud;
+  uint32_t handle, baud, core;
+  const char *exerciser;
+  char display[256], pattern[16][256];
   uint32_t table[2][T_COUNT][LINES][PROPS];
   uint32_t conf[4][64];
   uint8_t datamem[DATAMEM], direct[DIRECTREGS];
@@ -112,6 +117,13 @@ static uint32_t tcopy(uint32_t h, uint32_t mask, int from)
   return 0;
 }
 
+/* Leaves a malloc'ed copy of text where the caller's string was, for a ref String. */
+static void setstring(char **out, const char *text)
+{
+  free(*out);
+  *out = strdup(text);
+}
+
 char *BestXErrorStringGet(uint32_t code)
 {
   char text[80];
@@ -133,6 +145,7 @@ uint32_t BestXOpen(uint32_t *handle, uint32_t port, uint32_t portnum)
   if (!s)
     return E_PARAM;
   s->handle = ++last_handle;
+  s->exerciser = "stopped";
   s->next = sessions;
   sessions = s;
   *handle = s->handle;
@@ -299,3 +312,183 @@ static uint32_t directreg(uint32_t h, uint32_t address, uint32_t size, uint32_t 
 
 uint32_t BestXDirectRegWrite(uint32_t h, uint32_t address, uint32_t size, uint32_t v) { return directreg(h, address, size, &v, 1); }
 uint32_t BestXDirectRegRead(uint32_t h, uint32_t address, uint32_t size, uint32_t *v) { return directreg(h, address, size, v, 0); }
+
+/* Exerciser run control and core switch */
+
+static uint32_t exerciser(uint32_t h, const char *state) { SESSION(h); s->exerciser = state; return 0; }
+uint32_t BestXExerciserRun(uint32_t h) { return exerciser(h, "running"); }
+uint32_t BestXExerciserStop(uint32_t h) { return exerciser(h, "stopped"); }
+uint32_t BestXExerciserBreak(uint32_t h) { return exerciser(h, "held"); }
+uint32_t BestXExerciserContinue(uint32_t h) { return exerciser(h, "running"); }
+uint32_t BestXExerciserReset(uint32_t h) { return exerciser(h, "stopped"); }
+
+uint32_t BestXIsCore(uint32_t h) { session *s = find(h); return s ? s->core : 0; }
+uint32_t BestXCoreSwitch(uint32_t h) { SESSION(h); s->core = 1; return 0; }
+uint32_t BestXBiosSwitch(uint32_t h, uint32_t boot) { (void)boot; SESSION(h); s->core = 0; return 0; }
+
+/* The stand-in has no key and grants no licence. */
+uint32_t BestXLicenseLoad(uint32_t h, uint8_t *license) { (void)license; SESSION(h); return E_LICENSE; }
+
+/* Display */
+
+uint32_t BestXDisplayWrite(uint32_t h, uint32_t number)
+{
+  SESSION(h);
+  snprintf(s->display, sizeof s->display, "%u", number);
+  return 0;
+}
+
+uint32_t BestXDisplayStringWrite(uint32_t h, const char *text)
+{
+  SESSION(h);
+  snprintf(s->display, sizeof s->display, "%s", text);
+  return 0;
+}
+
+uint32_t BestXDisplayMessageWrite(uint32_t h, uint32_t speed, const char *message)
+{
+  SESSION(h);
+  snprintf(s->display, sizeof s->display, "%s (speed %u)", message, speed);
+  return 0;
+}
+
+/* Status and version */
+
+uint32_t BestXStatusRead(uint32_t h, uint32_t p, uint32_t *v) { return tget(h, T_STATUS, 0, p, v); }
+uint32_t BestXStatusClear(uint32_t h, uint32_t p) { return tset(h, T_STATUS, 0, p, 0); }
+
+uint32_t BestXStatusDump(uint32_t h, const char *file)
+{
+  SESSION(h);
+  FILE *f = fopen(file, "w");
+  if (!f)
+    return E_FILE;
+  for (uint32_t p = 0; p < dims[T_STATUS][1]; p++)
+    fprintf(f, "status %u: %u\n", p, s->table[HOST][T_STATUS][0][p]);
+  fprintf(f, "display: %s\nbaud rate: %u\nexerciser: %s\ncore: %s\n", s->display, s->baud,
+          s->exerciser, s->core ? "running" : "not running (BIOS)");
+  fclose(f);
+  return 0;
+}
+
+uint32_t BestXVersionRead(uint32_t h, uint32_t field, char **text)
+{
+  SESSION(h);
+  char version[64];
+  if (field > 12)
+    return E_PARAM;
+  snprintf(version, sizeof version, "xcapikk stand-in, version field %u", field);
+  setstring(text, version);
+  return 0;
+}
+
+/* Trace */
+
+uint32_t BestXTraceDefaultWrite(uint32_t h) { return tdefault(h, BIT(T_TRACE), ALL_LINES); }
+uint32_t BestXTraceWrite(uint32_t h, uint32_t p, uint32_t v) { return tset(h, T_TRACE, 0, p, v); }
+uint32_t BestXTraceRead(uint32_t h, uint32_t p, uint32_t *v) { return tget(h, T_TRACE, 0, p, v); }
+uint32_t BestXTraceRun(uint32_t h) { return tset(h, T_STATUS, 0, TRC_RUNNING, 1); }
+uint32_t BestXTraceStop(uint32_t h) { return tset(h, T_STATUS, 0, TRC_RUNNING, 0); }
+uint32_t BestXTraceBytesPerLineGet(uint32_t h, uint32_t *bytes) { SESSION(h); *bytes = TRACE_BYTES_PER_LINE; return 0; }
+
+uint32_t BestXPattProg(uint32_t h, uint32_t p, const char *pattern)
+{
+  SESSION(h);
+  if (p >= 16)
+    return E_PARAM;
+  snprintf(s->pattern[p], sizeof s->pattern[p], "%s", pattern);
+  return 0;
+}
+
+/* With no bus to capture, each word of trace memory holds its own word index. */
+uint32_t BestXTraceDataRead(uint32_t h, uint32_t offset, uint32_t count, uint32_t *data)
+{
+  SESSION(h);
+  if ((uint64_t)offset + count > TRACE_WORDS)
+    return E_ADDRESS;
+  for (uint32_t i = 0; i < count; i++)
+    data[i] = offset + i;
+  return 0;
+}
+
+/* The stand-in's line layout: signal n is word n of the line. */
+uint32_t BestXTraceBitPosGet(uint32_t h, uint32_t signal, uint32_t *pos, uint32_t *length)
+{
+  SESSION(h);
+  if (signal >= TRACE_BYTES_PER_LINE / 4)
+    return E_PARAM;
+  *pos = 32 * signal;
+  *length = 32;
+  return 0;
+}
+
+uint32_t BestXTraceDump(uint32_t h, const char *file)
+{
+  SESSION(h);
+  FILE *f = fopen(file, "w");
+  if (!f)
+    return E_FILE;
+  for (uint32_t p = 0; p < dims[T_TRACE][1]; p++)
+    fprintf(f, "trace property %u: %u\n", p, s->table[HOST][T_TRACE][0][p]);
+  for (int p = 0; p < 16; p++)
+    fprintf(f, "pattern term %d: %s\n", p, s->pattern[p]);
+  fclose(f);
+  return 0;
+}
+
+/* Observer: with no bus, no rule ever fails. */
+
+uint32_t BestXObsDefaultSet(uint32_t h) { return tdefault(h, BIT(T_OBS), ALL_LINES); }
+uint32_t BestXObsProg(uint32_t h) { return tcopy(h, BIT(T_OBS), HOST); }
+uint32_t BestXObsRead(uint32_t h) { return tcopy(h, BIT(T_OBS), CARD); }
+uint32_t BestXObsMaskGet(uint32_t h, uint32_t rule, uint32_t *mask) { return tget(h, T_OBS, 0, rule, mask); }
+
+static uint32_t obserror(uint32_t h, uint32_t rule, uint32_t *err)
+{
+  SESSION(h);
+  if (!prop(s, T_OBS, 0, rule))
+    return E_PARAM;
+  *err = 0;
+  return 0;
+}
+
+uint32_t BestXObsAccuErrorGet(uint32_t h, uint32_t rule, uint32_t *err) { return obserror(h, rule, err); }
+uint32_t BestXObsFirstErrorGet(uint32_t h, uint32_t rule, uint32_t *err) { return obserror(h, rule, err); }
+uint32_t BestXObsStatusGet(uint32_t h, char **text) { SESSION(h); setstring(text, "no rule has failed"); return 0; }
+
+uint32_t BestXObsRuleGet(uint32_t h, uint32_t bitpos, uint32_t *rule)
+{
+  SESSION(h);
+  if (!prop(s, T_OBS, 0, bitpos))
+    return E_PARAM;
+  *rule = bitpos;
+  return 0;
+}
+
+/* Self test: writes a pattern to each line of 16 bytes of data memory, reads it back and puts
+   the old bytes back. */
+uint32_t BestXSelfTest(uint32_t h, const char *file, uint32_t rows, uint32_t start, uint32_t type)
+{
+  SESSION(h);
+  if ((uint64_t)start + rows > DATAMEM / 16)
+    return E_ADDRESS;
+  FILE *f = fopen(file, "w");
+  if (!f)
+    return E_FILE;
+  uint32_t failed = 0;
+  for (uint32_t line = start; line < start + rows; line++) {
+    uint8_t *mem = s->datamem + 16 * line, old[16];
+    int ok = 1;
+    memcpy(old, mem, 16);
+    for (int i = 0; i < 16; i++)
+      mem[i] = (uint8_t)(line + i) ^ 0x5A;
+    for (int i = 0; i < 16; i++)
+      ok &= mem[i] == ((uint8_t)(line + i) ^ 0x5A);
+    memcpy(mem, old, 16);
+    failed += !ok;
+    fprintf(f, "line %u: %s\n", line, ok ? "passed" : "failed");
+  }
+  fprintf(f, "self test type %u: %u of %u lines failed\n", type, failed, rows);
+  fclose(f);
+  return 0;
+}

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using Xunit;
 
 // The stand-in library keeps its sessions in global state.
@@ -12,6 +13,7 @@ namespace Agilent.E2920Series.Tests
   public abstract class CardTest : IDisposable
   {
     protected UInt32 handle;
+    private string folder;
 
     protected CardTest()
     {
@@ -21,6 +23,19 @@ namespace Agilent.E2920Series.Tests
     public void Dispose()
     {
       XCapi.BestXClose(handle);
+      if (folder != null)
+      {
+        Directory.Delete(folder, true);
+      }
+    }
+
+    /// <summary>
+    /// A path in the test's own temporary folder, which is removed after the test.
+    /// </summary>
+    protected string TempFile(string name)
+    {
+      folder ??= Directory.CreateTempSubdirectory("xcapi").FullName;
+      return Path.Combine(folder, name);
     }
 
     protected static void AssertFails(string text, Action call)
