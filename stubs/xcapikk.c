@@ -117,6 +117,13 @@ static uint32_t tcopy(uint32_t h, uint32_t mask, int from)
   return 0;
 }
 
+/* Writes each property of a one-line table, a line each, for the dumps. */
+static void dumptable(FILE *f, session *s, int t, const char *name)
+{
+  for (uint32_t p = 0; p < dims[t][1]; p++)
+    fprintf(f, "%s %u: %u\n", name, p, s->table[HOST][t][0][p]);
+}
+
 /* Leaves a malloc'ed copy of text where the caller's string was, for a ref String. */
 static void setstring(char **out, const char *text)
 {
@@ -363,8 +370,7 @@ uint32_t BestXStatusDump(uint32_t h, const char *file)
   FILE *f = fopen(file, "w");
   if (!f)
     return E_FILE;
-  for (uint32_t p = 0; p < dims[T_STATUS][1]; p++)
-    fprintf(f, "status %u: %u\n", p, s->table[HOST][T_STATUS][0][p]);
+  dumptable(f, s, T_STATUS, "status");
   fprintf(f, "display: %s\nbaud rate: %u\nexerciser: %s\ncore: %s\n", s->display, s->baud,
           s->exerciser, s->core ? "running" : "not running (BIOS)");
   fclose(f);
@@ -428,8 +434,7 @@ uint32_t BestXTraceDump(uint32_t h, const char *file)
   FILE *f = fopen(file, "w");
   if (!f)
     return E_FILE;
-  for (uint32_t p = 0; p < dims[T_TRACE][1]; p++)
-    fprintf(f, "trace property %u: %u\n", p, s->table[HOST][T_TRACE][0][p]);
+  dumptable(f, s, T_TRACE, "trace property");
   for (int p = 0; p < 16; p++)
     fprintf(f, "pattern term %d: %s\n", p, s->pattern[p]);
   fclose(f);
