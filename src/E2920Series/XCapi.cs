@@ -335,9 +335,7 @@ namespace Agilent.E2920Series
     }
     static public void BestXTraceDump(UInt32 handle, string file)
     {
-      // The @ in front of file has no effect on an identifier that is not a keyword. The file name
-      // is passed through as given.
-      BX_TRY(BestXTraceDumpC(handle, @file));
+      BX_TRY(BestXTraceDumpC(handle, file));
     }
     static public void BestXTraceDataRead(UInt32 handle, UInt32 offset, UInt32 numDWs, UInt32[] data)
     {
@@ -400,7 +398,7 @@ namespace Agilent.E2920Series
     /// </summary>
     static public void BestXOpen(ref UInt32 handle, PortType port, uint portnum)
     {
-      BX_TRY(BestXOpenC(ref handle,(UInt32) port,( UInt32) portnum));
+      BX_TRY(BestXOpenC(ref handle,(UInt32) port, portnum));
     }
     /// <summary>
     /// task and port are passed as their enum numbers. softForce is an unsigned flag or count that
@@ -408,7 +406,7 @@ namespace Agilent.E2920Series
     /// </summary>
     static public void BestXOpenAdv(ref UInt32 handle, PortType port, uint portNum, ref UInt32[] license, OpenType task, uint softForce, string filename)
     {
-      BX_TRY(BestXOpenAdvC(ref handle, (UInt32)port, (UInt32)portNum, ref license, (UInt32)task, (UInt32)softForce, filename));
+      BX_TRY(BestXOpenAdvC(ref handle, (UInt32)port, portNum, ref license, (UInt32)task, softForce, filename));
     }
     static public void BestXClose(UInt32 handle)
     {
@@ -416,7 +414,7 @@ namespace Agilent.E2920Series
     }
     static public void BestXRS232BaudRateSet(UInt32 handle, uint baudRate)
     {
-      BX_TRY(BestXRS232BaudRateSetC(handle, (UInt32)baudRate));
+      BX_TRY(BestXRS232BaudRateSetC(handle, baudRate));
     }
     static public void BestXPing(UInt32 handle)
     {

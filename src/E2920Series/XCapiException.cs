@@ -10,13 +10,13 @@ namespace Agilent
         {
             private uint ErrorCode;
             public XCapiException(string userErrMsg) :
-                base(("XCapi error: " + userErrMsg))
+                base("XCapi error: " + userErrMsg)
             {
                 // Caller-supplied messages carry code 1 rather than an instrument code.
                 ErrorCode = 1u;
             }
             internal XCapiException(uint errCode) :
-                base(("XCapi error: " + XCapi.BestXErrorStringGet(errCode) + " (" + errCode.ToString() + ")"))
+                base("XCapi error: " + XCapi.BestXErrorStringGet(errCode) + " (" + errCode.ToString() + ")")
             {
                 ErrorCode = errCode;
             }
