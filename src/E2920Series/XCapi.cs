@@ -423,7 +423,7 @@ namespace Agilent.E2920Series
     #endregion
 
   
-    #region target splitcond
+    #region Completer target and split condition commands
 
     #region Public section
 
@@ -511,7 +511,7 @@ namespace Agilent.E2920Series
     #endregion
 
    
-    #region target
+    #region Completer initiator commands
 
     static public void BestXCIProg(UInt32 handle)
     {
@@ -812,12 +812,12 @@ namespace Agilent.E2920Series
     {
       // The native call writes a raw number, so a plain UInt32 receives it first and is cast to
       // the enum afterwards. A ref enum cannot be passed where the import expects ref UInt32.
-      UInt32  tmp = 0;
-      BX_TRY(BestXObsRuleGetC(handle, bitpos, ref tmp));
+      UInt32  ruleNumber = 0;
+      BX_TRY(BestXObsRuleGetC(handle, bitpos, ref ruleNumber));
       // The cast never checks range, so a rule number outside ObsRuleType's defined values still
       // lands in the enum unchanged. Because the cast comes after BX_TRY, a failed call throws and
       // leaves the caller's rule untouched.
-      rule = (ObsRuleType)tmp;
+      rule = (ObsRuleType)ruleNumber;
     }
 
     static public void BestXObsDefaultSet(UInt32 handle)
@@ -1172,7 +1172,7 @@ namespace Agilent.E2920Series
         COMPARE = 8,
     }
 
-#region Cap i API section
+#region CAPI section
     /// <summary>
     /// Values run contiguously from 0 to 56. BestXObsRuleGet casts any native number into this
     /// type, so unknown numbers pass through unnamed.
