@@ -250,7 +250,7 @@ uint32_t BestXTDecoderAllSet(uint32_t h, uint32_t dec, uint32_t location, uint32
 {
   /* In the order of the decoder properties: SIZE, PREFETCH, LOCATION, BASEADDR, ... */
   uint32_t v[] = { size, prefetch, location, baselo, basehi, resource, resbase, ressize, compare };
-  for (uint32_t p = 0; p < 9; p++) {
+  for (uint32_t p = 0; p < sizeof v / sizeof v[0]; p++) {
     uint32_t e = tset(h, T_DECODER, dec, p, v[p]);
     if (e)
       return e;
